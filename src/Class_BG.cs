@@ -31,7 +31,7 @@ namespace WindowsGame1
             if (sBatch==null) return;
             int ScreenWidth = device.Viewport.Width;
             int ScreenHeight = device.Viewport.Height;
-            sBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.SaveState);
+            sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
             for(int i=-1;i<=ScreenWidth/BG_Texture.Width;i++)
                 for(int j=-1;j<=ScreenHeight/BG_Texture.Height;j++)
                 {

@@ -32,7 +32,7 @@ namespace WindowsGame1
         {
             this.Width = Width;
             this.Height = Height;
-            Texture_Bar = new Texture2D(device, Width, Height, 1, TextureUsage.None, SurfaceFormat.Color);
+            Texture_Bar = new Texture2D(device, Width, Height, false, SurfaceFormat.Color);
             Color[] buffer = new Color[Width * Height];
             for (int i = 0; i < Width * Height; i++)
                 buffer[i] = new Color(255, 255, 255,255);
@@ -62,7 +62,7 @@ namespace WindowsGame1
             Vector2 TextPosOver = Font1.MeasureString(sOver) / 2;
             Vector2 vectorOver = new Vector2(400, 300);
             //begin end中要處理的是能夠在螢幕寬度範圍內能夠劃出血量
-            sBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.SaveState);
+            sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
             sBatch.Draw(Texture_Bar, rec, rec3, colorForground); 
             sBatch.Draw(Texture_Bar, rec2, rec3, colorBackground);
             sBatch.DrawString(Font1, s, vector, Color.White, 0, TextPos, 

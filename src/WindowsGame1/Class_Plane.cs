@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Content;
 
 namespace WindowsGame1
@@ -571,8 +570,7 @@ namespace WindowsGame1
             sBatch = (SpriteBatch)game.Services.GetService(typeof(SpriteBatch));
             if (sBatch == null)
                 return;
-            sBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront,
-                         SaveStateMode.SaveState);
+            sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
             // 비행기 그림
             if (planeHit1 == true || planeHit2 == true || planeHit3 == true ||
                 planeHit4 == true || planeHit5 == true || planeHit6 == true)

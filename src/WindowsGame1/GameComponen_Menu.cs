@@ -91,7 +91,7 @@ namespace WindowsGame1
             sBatch = (SpriteBatch)base.Game.Services.GetService(typeof(SpriteBatch));
             if (sBatch == null) return;
 
-            sBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState);
+            sBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             sBatch.Draw(Texture_BG, destRectBG, Color.White);
             sBatch.Draw(Texture, destRectAll, null, Color.White, 0f, Vector2.Zero, SpriteEffects.None, 1f);
             sBatch.Draw(Texture_Selected, destRect[SelectedNo], srcRect[SelectedNo], Color.White, 0f, Vector2.Zero, SpriteEffects.None, 0f);

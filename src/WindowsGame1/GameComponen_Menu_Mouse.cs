@@ -82,7 +82,7 @@ namespace WindowsGame1
             sBatch = (SpriteBatch)base.Game.Services.GetService(typeof(SpriteBatch));
             if (sBatch == null) return;
 
-            sBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.SaveState);
+            sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
             sBatch.Draw(Texture, destRectAll, null, Color.White, 0f, Vector2.Zero, SpriteEffects.None, 0.5f);
             if (SelectedNo != -1)
                 sBatch.Draw(Texture_Selected, destRect[SelectedNo], srcRect[SelectedNo], Color.White, 0f, Vector2.Zero, SpriteEffects.None, 0.5f);

@@ -44,7 +44,7 @@ namespace WindowsGame1
             sBatch = (SpriteBatch)base.Game.Services.GetService(typeof(SpriteBatch));
             if (sBatch == null) return;
 
-            sBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.SaveState);
+            sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
             Vector2 destRect = new Vector2(0, 0);
             sBatch.Draw(Texture, destRect, Color.White);
             sBatch.End();
