@@ -115,7 +115,7 @@ namespace WindowsGame1
         }
 
         List<Rock> rockPosList = new List<Rock>();
-        float rockProb = 0.002f;
+        public float rockProb = 0.002f;
 
         // plus 아이템 관련 변수
         const int plusSpeed = 2;
@@ -129,7 +129,7 @@ namespace WindowsGame1
         }
 
         List<plus> plusPosList = new List<plus>();
-        float plusProb = 0.005f;
+        public float plusProb = 0.005f;
 
         // 공격 키를 누를 때 bullet 관련 변수
         KeyboardState lastKeyboard;

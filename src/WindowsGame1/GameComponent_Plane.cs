@@ -25,7 +25,7 @@ namespace WindowsGame1
         public override void Initialize()
         {
             bg = new Class_BG(game, game.Content.Load<Texture2D>("Background2"));
-            plane = new Class_Plane(game, game.Content.Load<Texture2D>("abc"),game.Content.Load<Texture2D>("bomb"),game.Content.Load<Texture2D>("dd1"), game.Content.Load<Texture2D>("whh"), game.Content.Load<Texture2D>("whh"), game.Content.Load<Texture2D>("bb1"));
+            plane = new Class_Plane(game, game.Content.Load<Texture2D>("abc"),game.Content.Load<Texture2D>("bomb"),game.Content.Load<Texture2D>("dd1"), game.Content.Load<Texture2D>("whh"), game.Content.Load<Texture2D>("whh"), game.Content.Load<Texture2D>("bb1"), game.Content.Load<Texture2D>("D2"), game.Content.Load<Texture2D>("D1"), game.Content.Load<Texture2D>("plus"));
             font = game.Content.Load<SpriteFont>("Courier New");
             bar = new Class_Bar(game, game.Content.Load<SpriteFont>("Courier New"));
             bar.Initialize(256, 32);
@@ -42,12 +42,12 @@ namespace WindowsGame1
             if (ks.IsKeyDown(Keys.P)) GameStateClass.changeState(GameStateClass.GameState.Menu, game);
             bg.Update(gameTime);
             plane.Update(gameTime);
-            if (plane.planeHit == true) bar.score+=10;
-            if (plane.bombHit == true) bar.score-=30;
-            if (plane.wh_SHit == true) bar.score += 100;
-            if (plane.wh_FHit == true) bar.score -= 50;
+            if (plane.bulletHit == true) bar.score+=10;
+            if (plane.planeHit6 == true) bar.score-=30;
+            if (plane.planeHit1 == true) bar.score += 100;
+            if (plane.planeHit2 == true) bar.score -= 50;
             plane.rockProb = (bar.score+50) / 8000;
-            plane.cakeProb = (bar.score+50) / 8000;
+            plane.plusProb = (bar.score+50) / 8000;
             
             base.Update(gameTime);
         }
