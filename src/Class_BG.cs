@@ -32,7 +32,7 @@ namespace WindowsGame1
             int ScreenWidth = device.Viewport.Width;
             int ScreenHeight = device.Viewport.Height;
             sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-            for(int i=-1;i<=ScreenWidth/BG_Texture.Width;i++)
+            for(int i=0;i<=ScreenWidth/BG_Texture.Width+1;i++)
                 for(int j=-1;j<=ScreenHeight/BG_Texture.Height;j++)
                 {
                     Vector2 vector=new Vector2

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 using WindowsGame1;
@@ -74,6 +75,17 @@ public class GameTests : IDisposable
         Assert.Equal("角與傳遞的戰爭", game.Window.Title);
         Assert.Equal(new Rectangle(0, 0, 800, 600), game.GraphicsDevice.Viewport.Bounds);
         Assert.Equal(offset - 3, (float)Get(bg, "Offset_X"));
+
+        // 800 is no multiple of the 256 px tile: the tiles still reach the right edge at any offset.
+        var target = new RenderTarget2D(game.GraphicsDevice, 800, 600);
+        game.GraphicsDevice.SetRenderTarget(target);
+        game.GraphicsDevice.Clear(Color.Transparent);
+        Set(bg, "Offset_X", -250f);
+        bg.GetType().GetMethod("Draw").Invoke(bg, new object[] { new GameTime() });
+        game.GraphicsDevice.SetRenderTarget(null);
+        var rightEdge = new Color[600];
+        target.GetData(0, new Rectangle(799, 0, 1, 600), rightEdge, 0, 600);
+        Assert.DoesNotContain(Color.Transparent, rightEdge);
     }
 
     [Fact]
