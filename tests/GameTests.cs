@@ -127,6 +127,12 @@ public class GameTests : IDisposable
         Vector2 next = (Vector2)Get(things[0], "Position");
         Assert.True(next.X < first.X);
         Assert.Equal(first.Y, next.Y);
+
+        // Past the left edge each kind is removed.
+        StopSpawning();
+        foreach (string kind in Kinds) Place(kind, new Vector2(0, 590));
+        for (int i = 0; i < 30; i++) game.RunOneFrame();
+        Assert.All(Kinds, kind => Assert.Empty(List(kind)));
     }
 
     [Fact]
@@ -180,6 +186,11 @@ public class GameTests : IDisposable
         Assert.Empty(bullets);
         Assert.Empty(List("Sam1"));
         Assert.Equal(2, (int)Get(bar, "score"));
+
+        // A bullet that flies past the right edge is removed.
+        bullets.Add(new Vector2(798, 300));
+        Frame();
+        Assert.Empty(bullets);
     }
 
     [Fact]

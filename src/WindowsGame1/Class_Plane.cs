@@ -314,9 +314,12 @@ namespace WindowsGame1
                 rockPosList[i].Rotation += rockRotateSpeed;
 
                 // 운석이 화면을 추월하면
-                if (rockPosList[i].Position.Y > device.Viewport.Height)
+                if (rockPosList[i].Position.X < -Texture_Rock.Width)
+                {
                     // 리스트에서 제거시킨다.
                     rockPosList.RemoveAt(i);
+                    continue;
+                }
 
                 // 운석에 비행기가 부딪힌 상황
 
@@ -338,8 +341,11 @@ namespace WindowsGame1
                 Sam1PosList[i].Position = new Vector2(Sam1PosList[i].Position.X - Sam1Speed,
                                                       Sam1PosList[i].Position.Y);
                 Sam1PosList[i].Rotation += Sam1RotateSpeed;
-                if (Sam1PosList[i].Position.Y > device.Viewport.Height)
+                if (Sam1PosList[i].Position.X < -Texture_Sam1.Width)
+                {
                     Sam1PosList.RemoveAt(i);
+                    continue;
+                }
                 Rectangle SamRect = new Rectangle(
                 (int)(Sam1PosList[i].Position.X - Texture_Sam1.Width / 2),
                 (int)(Sam1PosList[i].Position.Y - Texture_Sam1.Height / 2),
@@ -358,8 +364,11 @@ namespace WindowsGame1
                 Sam2PosList[i].Position = new Vector2(Sam2PosList[i].Position.X - Sam2Speed,
                                                       Sam2PosList[i].Position.Y);
                 Sam2PosList[i].Rotation += Sam2RotateSpeed;
-                if (Sam2PosList[i].Position.Y > device.Viewport.Height)
+                if (Sam2PosList[i].Position.X < -Texture_Sam2.Width)
+                {
                     Sam2PosList.RemoveAt(i);
+                    continue;
+                }
                 Rectangle SamRect = new Rectangle(
                 (int)(Sam2PosList[i].Position.X - Texture_Sam2.Width / 2),
                 (int)(Sam2PosList[i].Position.Y - Texture_Sam2.Height / 2),
@@ -378,8 +387,11 @@ namespace WindowsGame1
                 Sam3PosList[i].Position = new Vector2(Sam3PosList[i].Position.X - Sam3Speed,
                                                       Sam3PosList[i].Position.Y);
                 Sam3PosList[i].Rotation += Sam3RotateSpeed;
-                if (Sam3PosList[i].Position.Y > device.Viewport.Height)
+                if (Sam3PosList[i].Position.X < -Texture_Sam3.Width)
+                {
                     Sam3PosList.RemoveAt(i);
+                    continue;
+                }
                 Rectangle SamRect = new Rectangle(
                 (int)(Sam3PosList[i].Position.X - Texture_Sam3.Width / 2),
                 (int)(Sam3PosList[i].Position.Y - Texture_Sam3.Height / 2),
@@ -398,8 +410,11 @@ namespace WindowsGame1
                 D1PosList[i].Position = new Vector2(D1PosList[i].Position.X - D1Speed,
                                                       D1PosList[i].Position.Y);
                 D1PosList[i].Rotation += D1RotateSpeed;
-                if (D1PosList[i].Position.Y > device.Viewport.Height)
+                if (D1PosList[i].Position.X < -Texture_D1.Width)
+                {
                     D1PosList.RemoveAt(i);
+                    continue;
+                }
                 Rectangle SamRect = new Rectangle(
                 (int)(D1PosList[i].Position.X - Texture_D1.Width / 2),
                 (int)(D1PosList[i].Position.Y - Texture_D1.Height / 2),
@@ -418,8 +433,11 @@ namespace WindowsGame1
                 D2PosList[i].Position = new Vector2(D2PosList[i].Position.X - D2Speed,
                                                       D2PosList[i].Position.Y);
                 D2PosList[i].Rotation += D2RotateSpeed;
-                if (D2PosList[i].Position.Y > device.Viewport.Height)
+                if (D2PosList[i].Position.X < -Texture_D2.Width)
+                {
                     D2PosList.RemoveAt(i);
+                    continue;
+                }
                 Rectangle SamRect = new Rectangle(
                 (int)(D2PosList[i].Position.X - Texture_D2.Width / 2),
                 (int)(D2PosList[i].Position.Y - Texture_D2.Height / 2),
@@ -438,8 +456,11 @@ namespace WindowsGame1
                 plusPosList[i].Position = new Vector2(plusPosList[i].Position.X - plusSpeed,
                                                       plusPosList[i].Position.Y);
                 plusPosList[i].Rotation += plusRotateSpeed;
-                if (plusPosList[i].Position.Y > device.Viewport.Height)
+                if (plusPosList[i].Position.X < -Texture_plus.Width)
+                {
                     plusPosList.RemoveAt(i);
+                    continue;
+                }
                 Rectangle SamRect = new Rectangle(
                 (int)(plusPosList[i].Position.X - Texture_plus.Width / 2),
                 (int)(plusPosList[i].Position.Y - Texture_plus.Height / 2),
@@ -470,7 +491,7 @@ namespace WindowsGame1
                 bulletList[i] = new Vector2(bulletList[i].X + bulletSpeed, bulletList[i].Y);
                 // 만약 특정 위치를 넘어가면(보이지 않으면)
                 // 그 해당 위치의 지워준다.
-                if (bulletList[i].Y < -Texture_Bullet.Height)
+                if (bulletList[i].X > device.Viewport.Width)
                 {
                     bulletList.RemoveAt(i);
                 }
