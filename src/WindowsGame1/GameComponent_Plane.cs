@@ -46,8 +46,8 @@ namespace WindowsGame1
             if (plane.planeHit6 == true) bar.score-=30;
             if (plane.planeHit1 == true) bar.score += 100;
             if (plane.planeHit2 == true) bar.score -= 50;
-            plane.rockProb = (bar.score+50) / 8000;
-            plane.plusProb = (bar.score+50) / 8000;
+            plane.rockProb = (bar.score+50) / 8000f;
+            plane.plusProb = (bar.score+50) / 8000f;
             
             base.Update(gameTime);
         }
