@@ -211,8 +211,6 @@ namespace WindowsGame1
             if (random.NextDouble() < rockProb)
             {
                 // 운석의 y축 위치 설정
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_Rock.Width);
                 // 운석의 정보들 설정
                 // 운석의 그림 정보들 설정
                 Rock rock = new Rock();
@@ -226,8 +224,6 @@ namespace WindowsGame1
             }
             if (random.NextDouble() < Sam1Prob)
             {
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_Sam1.Width);
                 Sam1 sam1 = new Sam1();
                 int randomrock = (int)(random.NextDouble() * 1000);
                 if (400 < randomrock && randomrock < 600)
@@ -238,8 +234,6 @@ namespace WindowsGame1
             }
             if (random.NextDouble() < Sam2Prob)
             {
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_Sam2.Width);
                 Sam2 sam2 = new Sam2();
                 int randomrock = (int)(random.NextDouble() * 1000);
                 if (400 < randomrock && randomrock < 600)
@@ -250,8 +244,6 @@ namespace WindowsGame1
             }
             if (random.NextDouble() < Sam3Prob)
             {
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_Sam3.Width);
                 Sam3 sam3 = new Sam3();
                 int randomrock = (int)(random.NextDouble() * 1000);
                 if (400 < randomrock && randomrock < 600)
@@ -262,8 +254,6 @@ namespace WindowsGame1
             }
             if (random.NextDouble() < D1Prob)
             {
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_D1.Width);
                 D1 D1 = new D1();
                 int randomrock = (int)(random.NextDouble() * 1000);
                 if (400 < randomrock && randomrock < 600)
@@ -274,8 +264,6 @@ namespace WindowsGame1
             }
             if (random.NextDouble() < D2Prob)
             {
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_D2.Width);
                 D2 D2 = new D2();
                 int randomrock = (int)(random.NextDouble() * 1000);
                 if (400 < randomrock && randomrock < 600)
@@ -286,8 +274,6 @@ namespace WindowsGame1
             }
             if (random.NextDouble() < plusProb)
             {
-                float ratePos;
-                ratePos = (float)random.NextDouble() * (device.Viewport.Width - Texture_plus.Width);
                 plus plus = new plus();
                 int randomrock = (int)(random.NextDouble() * 1000);
                 if (400 < randomrock && randomrock < 600)
