@@ -35,7 +35,7 @@ namespace WindowsGame1
             Texture_Bar = new Texture2D(device, Width, Height, false, SurfaceFormat.Color);
             Color[] buffer = new Color[Width * Height];
             for (int i = 0; i < Width * Height; i++)
-                buffer[i] = new Color(255, 255, 255,255);
+                buffer[i] = Color.White;
             Texture_Bar.SetData<Color>(buffer);
 
         }
@@ -48,8 +48,8 @@ namespace WindowsGame1
             sBatch = (SpriteBatch)game.Services.GetService(typeof(SpriteBatch));
             if(sBatch==null) return;
 
-            score = (int)MathHelper.Clamp(score, 0, score_Max);
-            hp = (int)MathHelper.Clamp(hp, 0, hp_Max);
+            score = MathHelper.Clamp(score, 0, score_Max);
+            hp = MathHelper.Clamp(hp, 0, hp_Max);
             Rectangle rec = new Rectangle((int)Pos.X, (int)Pos.Y,
                 (int)(Texture_Bar.Width * hp * (1.0f / hp_Max)), Texture_Bar.Height);
             Rectangle rec2 = new Rectangle((int)(Pos.X + Texture_Bar.Width * hp * (1.0f / hp_Max)),
