@@ -45,8 +45,7 @@ namespace WindowsGame1
             if (sBatch == null) return;
 
             sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-            Vector2 destRect = new Vector2(0, 0);
-            sBatch.Draw(Texture, destRect, Color.White);
+            sBatch.Draw(Texture, Vector2.Zero, Color.White);
             sBatch.End();
         }
     }
