@@ -214,9 +214,9 @@ namespace WindowsGame1
                 // 운석의 정보들 설정
                 // 운석의 그림 정보들 설정
                 Rock rock = new Rock();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    rock.Position = new Vector2(790, randomrock);
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    rock.Position = new Vector2(790, randomY);
                 else
                     rock.Position = new Vector2(790, 450);
                 // 정해진 위치에 운석을 만든다.
@@ -225,9 +225,9 @@ namespace WindowsGame1
             if (random.NextDouble() < Sam1Prob)
             {
                 Sam1 sam1 = new Sam1();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    sam1.Position = new Vector2(790, randomrock);
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    sam1.Position = new Vector2(790, randomY);
                 else
                     sam1.Position = new Vector2(790, 590);
                 Sam1PosList.Add(sam1);
@@ -235,9 +235,9 @@ namespace WindowsGame1
             if (random.NextDouble() < Sam2Prob)
             {
                 Sam2 sam2 = new Sam2();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    sam2.Position = new Vector2(790, randomrock);
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    sam2.Position = new Vector2(790, randomY);
                 else
                     sam2.Position = new Vector2(790, 550);
                 Sam2PosList.Add(sam2);
@@ -245,39 +245,39 @@ namespace WindowsGame1
             if (random.NextDouble() < Sam3Prob)
             {
                 Sam3 sam3 = new Sam3();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    sam3.Position = new Vector2(790, randomrock);
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    sam3.Position = new Vector2(790, randomY);
                 else
                     sam3.Position = new Vector2(790, 450);
                 Sam3PosList.Add(sam3);
             }
             if (random.NextDouble() < D1Prob)
             {
-                D1 D1 = new D1();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    D1.Position = new Vector2(790, randomrock);
+                D1 d1 = new D1();
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    d1.Position = new Vector2(790, randomY);
                 else
-                    D1.Position = new Vector2(790, 400);
-                D1PosList.Add(D1);
+                    d1.Position = new Vector2(790, 400);
+                D1PosList.Add(d1);
             }
             if (random.NextDouble() < D2Prob)
             {
-                D2 D2 = new D2();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    D2.Position = new Vector2(790, randomrock);
+                D2 d2 = new D2();
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    d2.Position = new Vector2(790, randomY);
                 else
-                    D2.Position = new Vector2(790, 500);
-                D2PosList.Add(D2);
+                    d2.Position = new Vector2(790, 500);
+                D2PosList.Add(d2);
             }
             if (random.NextDouble() < plusProb)
             {
                 plus plus = new plus();
-                int randomrock = (int)(random.NextDouble() * 1000);
-                if (400 < randomrock && randomrock < 600)
-                    plus.Position = new Vector2(790, randomrock);
+                int randomY = (int)(random.NextDouble() * 1000);
+                if (400 < randomY && randomY < 600)
+                    plus.Position = new Vector2(790, randomY);
                 else
                     plus.Position = new Vector2(790, 500);
                 plusPosList.Add(plus);
