@@ -401,13 +401,13 @@ namespace WindowsGame1
                     D1PosList.RemoveAt(i);
                     continue;
                 }
-                Rectangle SamRect = new Rectangle(
+                Rectangle D1Rect = new Rectangle(
                 (int)(D1PosList[i].Position.X - Texture_D1.Width / 2),
                 (int)(D1PosList[i].Position.Y - Texture_D1.Height / 2),
                 Texture_Sam1.Width, Texture_Sam1.Height);
                 Rectangle planeRect = new Rectangle((int)planePos.X, (int)planePos.Y,
                                                     Texture_Plane.Width, Texture_Plane.Height);
-                if (planeRect.Intersects(SamRect))
+                if (planeRect.Intersects(D1Rect))
                 {
                     planeHit4 = true;
                     planePos.X = planePos.X - 5;
@@ -424,13 +424,13 @@ namespace WindowsGame1
                     D2PosList.RemoveAt(i);
                     continue;
                 }
-                Rectangle SamRect = new Rectangle(
+                Rectangle D2Rect = new Rectangle(
                 (int)(D2PosList[i].Position.X - Texture_D2.Width / 2),
                 (int)(D2PosList[i].Position.Y - Texture_D2.Height / 2),
                 Texture_Sam1.Width, Texture_Sam1.Height);
                 Rectangle planeRect = new Rectangle((int)planePos.X, (int)planePos.Y,
                                                     Texture_Plane.Width, Texture_Plane.Height);
-                if (planeRect.Intersects(SamRect))
+                if (planeRect.Intersects(D2Rect))
                 {
                     planeHit5 = true;
                     planePos.X = planePos.X - 5;
@@ -447,13 +447,13 @@ namespace WindowsGame1
                     plusPosList.RemoveAt(i);
                     continue;
                 }
-                Rectangle SamRect = new Rectangle(
+                Rectangle plusRect = new Rectangle(
                 (int)(plusPosList[i].Position.X - Texture_plus.Width / 2),
                 (int)(plusPosList[i].Position.Y - Texture_plus.Height / 2),
                 Texture_Sam1.Width, Texture_Sam1.Height);
                 Rectangle planeRect = new Rectangle((int)planePos.X, (int)planePos.Y,
                                                     Texture_Plane.Width, Texture_Plane.Height);
-                if (planeRect.Intersects(SamRect))
+                if (planeRect.Intersects(plusRect))
                 {
                     planeHit7 = true;
                     planePos.X = planePos.X - 5;
@@ -541,11 +541,11 @@ namespace WindowsGame1
                     }
                     for (int k = D1PosList.Count - 1; k >= 0; k--)
                     {
-                        Rectangle SamRect = new Rectangle(
+                        Rectangle D1Rect = new Rectangle(
                         (int)(D1PosList[k].Position.X - Texture_D1.Width / 2),
                         (int)(D1PosList[k].Position.Y - Texture_D1.Height / 2),
                         Texture_D1.Width, Texture_D1.Height);
-                        if (bulletRect.Intersects(SamRect))
+                        if (bulletRect.Intersects(D1Rect))
                         {
                             D1PosList.RemoveAt(k);
                             bulletRemoved = true;
@@ -554,11 +554,11 @@ namespace WindowsGame1
                     }
                     for (int k = D2PosList.Count - 1; k >= 0; k--)
                     {
-                        Rectangle SamRect = new Rectangle(
+                        Rectangle D2Rect = new Rectangle(
                         (int)(D2PosList[k].Position.X - Texture_D2.Width / 2),
                         (int)(D2PosList[k].Position.Y - Texture_D2.Height / 2),
                         Texture_D2.Width, Texture_D2.Height);
-                        if (bulletRect.Intersects(SamRect))
+                        if (bulletRect.Intersects(D2Rect))
                         {
                             bulletRemoved = true;
                             bulletHit = true;
