@@ -64,7 +64,7 @@ namespace WindowsGame1
                 GameStateClass.changeState(GameStateClass.GameState.over, game);
                 this.Initialize();
             }
-            else if (bar.score == 1000)
+            else if (bar.score == bar.score_Max)
             {
                 GameStateClass.changeState(GameStateClass.GameState.Help, game);
                 this.Initialize();
