@@ -51,9 +51,7 @@ namespace WindowsGame1
         }
         protected override void Update(GameTime gameTime)
         {
-            GamePadState gamePadState = GamePad.GetState(PlayerIndex.One);
-            GamePadButtons buttons = gamePadState.Buttons;
-            if (buttons.Back == ButtonState.Pressed)
+            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                 Exit();
             bg.Update(gameTime);
             plane.Update(gameTime);
