@@ -56,19 +56,19 @@ namespace WindowsGame1
                 (int)Pos.Y, (int)(Texture_Bar.Width * (hp_Max - hp) * (1.0f / hp_Max)), Texture_Bar.Height);
             Rectangle rec3 = new Rectangle(0, 0, Texture_Bar.Width, Texture_Bar.Height);
             string s = "Score: " + Convert.ToString(score);
-            Vector2 TextPos = Font1.MeasureString(s) / 2;
-            Vector2 vector = new Vector2(700,50);
+            Vector2 TextOrigin = Font1.MeasureString(s) / 2;
+            Vector2 TextPos = new Vector2(700,50);
             string sOver = "Game Over\nScore:" + Convert.ToString(score);
-            Vector2 TextPosOver = Font1.MeasureString(sOver) / 2;
-            Vector2 vectorOver = new Vector2(400, 300);
+            Vector2 TextOriginOver = Font1.MeasureString(sOver) / 2;
+            Vector2 TextPosOver = new Vector2(400, 300);
             //begin end中要處理的是能夠在螢幕寬度範圍內能夠劃出血量
             sBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
             sBatch.Draw(Texture_Bar, rec, rec3, colorForground); 
             sBatch.Draw(Texture_Bar, rec2, rec3, colorBackground);
-            sBatch.DrawString(Font1, s, vector, Color.White, 0, TextPos, 
+            sBatch.DrawString(Font1, s, TextPos, Color.White, 0, TextOrigin, 
                 1.0f,SpriteEffects.None, 0.5f);
             if (hp<1)
-                sBatch.DrawString(Font1, sOver, vectorOver, Color.White, 0, TextPosOver, 5.0f,
+                sBatch.DrawString(Font1, sOver, TextPosOver, Color.White, 0, TextOriginOver, 5.0f,
                     SpriteEffects.None, 0.5f);
             sBatch.End();
         }
