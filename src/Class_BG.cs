@@ -35,10 +35,10 @@ namespace WindowsGame1
             for(int i=0;i<=ScreenWidth/BG_Texture.Width+1;i++)
                 for(int j=-1;j<=ScreenHeight/BG_Texture.Height;j++)
                 {
-                    Vector2 vector=new Vector2
+                    Vector2 TilePos=new Vector2
                         (i*BG_Texture.Width+Offset_X%BG_Texture.Width,
                         j*BG_Texture.Height+Offset_Y%BG_Texture.Height);
-                    sBatch.Draw(BG_Texture, vector,Color.White);
+                    sBatch.Draw(BG_Texture, TilePos,Color.White);
                 }
             sBatch.End();
         }
